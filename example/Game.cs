@@ -1,4 +1,4 @@
-// The start, playing the Unity engine's part: Load builds the game's scene anew and sends Start; Frame sends Update,
+// The start, playing the Unity engine's part: Load builds the game's scene anew and sends Start; Frame sends FixedUpdate, Update,
 // then LateUpdate; Touch reports a ball's trigger.
 using System;
 using System.Linq;
@@ -81,6 +81,7 @@ public class Game
     public static bool Frame()
     {
         if (!Application.isPlaying) return false;
+        Send("FixedUpdate");
         Send("Update");
         Send("LateUpdate");
         return true;

@@ -29,7 +29,7 @@ public class PlayerController : MonoBehaviour
         // twice and the second pass decides.
         Randomize();
     }
-    void Update(){
+    void FixedUpdate(){
         Vector3 movement = new Vector3(Input.GetAxis(prefix + "Horizontal"),0.0f,Input.GetAxis(prefix + "Vertical"));
         rb.AddForce(movement*speed);
     }
@@ -122,11 +122,6 @@ public class PlayerController : MonoBehaviour
         }
         checker.AddPoint(this,scoreMesh);
         transform.GetComponent<MeshRenderer>().material.color = currentColor;
-    }
-
-    void FixedUpdate()
-    {
-       
     }
 
     private void OnTriggerEnter(Collider other)
