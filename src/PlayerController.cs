@@ -51,15 +51,15 @@ public class PlayerController : MonoBehaviour
            
             if(randomIndex==0)
             {
-                color = (Color32)Color.red;
+                color = Color.red;
             }
             else if(randomIndex==1)
             {
-                color = (Color32)Color.green;
+                color = Color.green;
             }
             else
             {
-                color = (Color32)Color.blue;
+                color = Color.blue;
             }
             
             pick.transform.GetComponent<MeshRenderer>().material.color = color;
@@ -131,7 +131,7 @@ public class PlayerController : MonoBehaviour
             // Disabled first so the pickup cannot trigger again, while its mesh, colour and scale
             // stay readable below.
             other.gameObject.SetActive(false);
-            Color32 otherColor = (Color32)other.gameObject.GetComponent<MeshRenderer>().material.color;
+            Color32 otherColor = other.gameObject.GetComponent<MeshRenderer>().material.color;
             Mesh otherMesh = other.GetComponent<MeshFilter>().mesh;
             Vector3 otherScale = other.transform.localScale;
             ChangeMesh(otherMesh,otherScale,otherColor);
